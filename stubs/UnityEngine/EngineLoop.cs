@@ -1,0 +1,200 @@
+// The stand-in's own API, for the host and the tests: runs frames, clicks and drags objects as a
+// player would, and prints the active hierarchy as the stand-in for the screen.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class EngineLoop
+    {
+        public const float FrameTime = 1f / 60f;
+
+        // Empties the scene and sets the clock back, so a test starts from nothing.
+        public static void Reset()
+        {
+            Scene.Clear();
+            Time.time = 0;
+            Time.frameCount = 0;
+            Input.mouseDown = false;
+            EventSystem.pointerTarget = null;
+        }
+
+        // One frame: Start where it has not run, Update, animator clip events, then pending destroys.
+        public static void Frame()
+        {
+            Time.deltaTime = FrameTime;
+            List<GameObject> active = Scene.AllInOrder(true);
+            List<Behaviour> behaviours = new List<Behaviour>();
+            foreach (GameObject go in active)
+                foreach (Component c in go.components.ToArray())
+                    if (c is Behaviour b) behaviours.Add(b);
+            foreach (Behaviour b in behaviours)
+                if (!b.started && b.isActiveAndEnabled && !b.destroyed)
+                {
+                    b.started = true;
+                    if (b is MonoBehaviour mb) Messages.Send(mb, "Start");
+                }
+            foreach (Behaviour b in behaviours)
+                if (b.started && b is MonoBehaviour mb && mb.isActiveAndEnabled && !mb.destroyed)
+                    Messages.Send(mb, "Update");
+            foreach (Behaviour b in behaviours)
+                if (b is Animator a && a.isActiveAndEnabled && !a.destroyed) a.Tick(FrameTime);
+            Scene.FlushDestroys();
+            Time.time += FrameTime;
+            Time.frameCount++;
+        }
+
+        public static void Run(float seconds)
+        {
+            int frames = (int)Math.Ceiling(seconds / FrameTime - 1e-3);
+            for (int i = 0; i < frames; i++) Frame();
+        }
+
+        // Press on the object for one frame, then the click goes to the IPointerClickHandler on it or
+        // on its nearest ancestor that has one.
+        public static void Click(GameObject go)
+        {
+            Vector3 pos = go.transform.position;
+            Input.mousePosition = pos;
+            Input.mouseDown = true;
+            EventSystem.pointerTarget = go;
+            PointerEventData data = new PointerEventData(EventSystem.current) { position = pos, pressPosition = pos, pointerPress = go, pointerEnter = go };
+            try
+            {
+                Frame();
+                Input.mouseDown = false;
+                IPointerClickHandler h = Handler<IPointerClickHandler>(go);
+                if (h != null) h.OnPointerClick(data);
+            }
+            finally
+            {
+                Input.mouseDown = false;
+                EventSystem.pointerTarget = null;
+            }
+        }
+
+        // Begin-drag on the item, drag to the target, OnTriggerEnter2D to every collider under the
+        // item with the target's collider, end-drag; the item then leaves the target again.
+        public static void Drag(GameObject item, GameObject target)
+        {
+            Vector3 from = item.transform.position, to = target.transform.position;
+            PointerEventData data = new PointerEventData(EventSystem.current) { position = from, pressPosition = from, pointerDrag = item };
+            EventSystem.pointerTarget = item;
+            try
+            {
+                IBeginDragHandler begin = Handler<IBeginDragHandler>(item);
+                if (begin != null) begin.OnBeginDrag(data);
+                data.position = to;
+                IDragHandler drag = Handler<IDragHandler>(item);
+                if (drag != null) drag.OnDrag(data);
+                Collider2D zone = target.GetComponent<Collider2D>();
+                Collider2D[] colliders = item.GetComponentsInChildren<Collider2D>();
+                if (zone != null)
+                    foreach (Collider2D c in colliders) c.gameObject.SendMessage("OnTriggerEnter2D", zone);
+                Frame();
+                IEndDragHandler end = Handler<IEndDragHandler>(item);
+                if (end != null) end.OnEndDrag(data);
+                if (zone != null)
+                    foreach (Collider2D c in colliders)
+                        if (c) c.gameObject.SendMessage("OnTriggerExit2D", zone);
+            }
+            finally
+            {
+                EventSystem.pointerTarget = null;
+            }
+        }
+
+        public static void Slide(GameObject go, float value)
+        {
+            go.GetComponent<Slider>().value = value;
+        }
+
+        static T Handler<T>(GameObject go) where T : class
+        {
+            for (Transform t = go.transform; t != null; t = t.parent)
+                foreach (Component c in t.gameObject.components.ToArray())
+                    if (c is T h && c is Behaviour b && b.enabled) return h;
+            return null;
+        }
+
+        // The first active object, in hierarchy order, whose name is the last part of the path and
+        // whose parents carry the parts before it.
+        public static GameObject Find(string nameOrPath)
+        {
+            string[] parts = nameOrPath.Trim('/').Split('/');
+            foreach (GameObject go in Scene.AllInOrder(true))
+            {
+                Transform t = go.transform;
+                int i = parts.Length - 1;
+                while (i >= 0 && t != null && t.name == parts[i]) { t = t.parent; i--; }
+                if (i < 0) return go;
+            }
+            return null;
+        }
+
+        // The screen: active objects indented, with their texts, sprites, toggles and sliders.
+        public static string Dump()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (GameObject root in Scene.Roots())
+                if (root.activeInHierarchy) Dump(root.transform, 0, sb);
+            return sb.ToString();
+        }
+
+        static void Dump(Transform t, int depth, StringBuilder sb)
+        {
+            sb.Append(' ', depth * 2).Append(t.name);
+            foreach (Component c in t.gameObject.components)
+            {
+                if (c is Text text) sb.Append(" \"").Append(text.text).Append('"');
+                else if (c is Image img && img.sprite != null) sb.Append(" [").Append(img.sprite.name).Append(']');
+                else if (c is RawImage raw && raw.texture != null) sb.Append(" [").Append(raw.texture.name).Append(']');
+                else if (c is Toggle tog) sb.Append(tog.isOn ? " (on)" : " (off)");
+                else if (c is Slider sl) sb.Append(" =").Append(sl.value.ToString("0.##", CultureInfo.InvariantCulture));
+            }
+            sb.Append('\n');
+            foreach (Transform c in t.children)
+                if (c.gameObject.activeInHierarchy) Dump(c, depth + 1, sb);
+        }
+
+        // One typed command: click NAME, drag NAME NAME, slide NAME VALUE, wait SECONDS, show.
+        public static string Execute(string line)
+        {
+            string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) return string.Empty;
+            switch (w[0])
+            {
+                case "show":
+                    return Dump();
+                case "wait":
+                    if (w.Length < 2 || !float.TryParse(w[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float s)) return "usage: wait SECONDS\n";
+                    Run(s);
+                    return string.Empty;
+                case "click":
+                    if (w.Length < 2) return "usage: click NAME\n";
+                    GameObject c = Find(w[1]);
+                    if (c == null) return "no active object " + w[1] + "\n";
+                    Click(c);
+                    return string.Empty;
+                case "drag":
+                    if (w.Length < 3) return "usage: drag NAME NAME\n";
+                    GameObject a = Find(w[1]), b = Find(w[2]);
+                    if (a == null || b == null) return "no active object " + (a == null ? w[1] : w[2]) + "\n";
+                    Drag(a, b);
+                    return string.Empty;
+                case "slide":
+                    if (w.Length < 3 || !float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float v)) return "usage: slide NAME VALUE\n";
+                    GameObject sl = Find(w[1]);
+                    if (sl == null || sl.GetComponent<Slider>() == null) return "no active slider " + w[1] + "\n";
+                    Slide(sl, v);
+                    return string.Empty;
+                default:
+                    return "commands: click NAME, drag NAME NAME, slide NAME VALUE, wait SECONDS, show\n";
+            }
+        }
+    }
+}

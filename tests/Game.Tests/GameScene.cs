@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The host's scene on a fresh engine and a fresh save folder, played through the stand-in's loop.
+/// </summary>
+public sealed class GameScene : IDisposable
+{
+    public string DataDir { get; }
+
+    public GameScene(int progress = 1, string lang = "en_US.UTF-8", string dataDir = null)
+    {
+        EngineLoop.Reset();
+        SetTimeout.RemoveAll();
+        DataDir = dataDir ?? Directory.CreateTempSubdirectory("game-test").FullName;
+        Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+        Environment.SetEnvironmentVariable("LANG", lang);
+        if (progress > 1)
+            DataManage.Instance.SetCurLevel(progress);
+        Program.BuildScene();
+        Wait(0.1f);
+    }
+
+    public void OpenLevel(int n)
+    {
+        Click("StartBtn");
+        Click("SelectPanel/Grid/" + n);
+        Click("SelectPanel/Grid/" + n);
+        Wait(0.5f);
+    }
+
+    public GameObject Find(string nameOrPath) { return EngineLoop.Find(nameOrPath); }
+
+    public bool IsShown(string nameOrPath) { return Find(nameOrPath) != null; }
+
+    GameObject Get(string nameOrPath)
+    {
+        GameObject go = Find(nameOrPath);
+        Assert.True(go != null, "no active object " + nameOrPath + " on the screen:\n" + Show());
+        return go;
+    }
+
+    public void Click(string nameOrPath) { EngineLoop.Click(Get(nameOrPath)); }
+
+    public void Drag(string item, string target) { EngineLoop.Drag(Get(item), Get(target)); }
+
+    public void Slide(string name, float value) { EngineLoop.Slide(Get(name), value); }
+
+    public void Wait(float seconds) { EngineLoop.Run(seconds); }
+
+    public string SpriteOf(string nameOrPath)
+    {
+        Sprite s = Get(nameOrPath).GetComponent<Image>().sprite;
+        return s == null ? null : s.name;
+    }
+
+    public string TextOf(string nameOrPath) { return Get(nameOrPath).GetComponent<Text>().text; }
+
+    public string Show() { return EngineLoop.Dump(); }
+
+    public void Dispose()
+    {
+        SetTimeout.RemoveAll();
+        EngineLoop.Reset();
+    }
+}
