@@ -32,7 +32,7 @@ public class LevelFrame : Frame {
     /// after the win or lose animation if one is set, otherwise straight away. The sound plays
     /// immediately.
     /// </summary>
-    public void OverFrame(bool pass, string spr, float time = 1.5f, int loseNum = 0) {
+    public void OverFrame(bool pass, string spr = "sw-ma", float time = 1.5f, int loseNum = 0) {
         SingletonMono<GameController>.instance.isInput = false;
         isPass = pass;
         maskGo.SetActive(true);
@@ -86,6 +86,7 @@ public class LevelFrame : Frame {
     }
     public override void Close() {
         base.Close();
+        ResetFrame();
     }
     /// <summary>
     /// Returns the number after the first underscore, so "Level_12" gives 12. Without an underscore

@@ -74,7 +74,7 @@ public class OverNode : Node
             });
             return;
         }
-        FrameManager.Instance.OpenFrame(UtilPath.frameLv + next);
+        FrameManager.Instance.OpenFrame(UtilPath.frameLv + next, true);
     }
 
     public override void Close(bool isOpenLast = false)

@@ -83,7 +83,7 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
                 AudioManager.Instance.PlaySound(AudioManager.AudioSoundType.delete);
                 // The frame path is the level prefix plus the id, for example level 7 gives
                 // frameLv + "7".
-                FrameManager.Instance.OpenFrame(UtilPath.frameLv + levelData.id);
+                FrameManager.Instance.OpenFrame(UtilPath.frameLv + levelData.id, true);
             }
             else
             {

@@ -1,0 +1,6 @@
+namespace PoolManagerNs {
+    public enum PoolUnitStatuType {
+        Work,
+        Idle,
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Also the prefab name under Tips/.
+/// </summary>
+public enum TipType
+{
+    SimpleTip,
+    AlertTip,
+}
