@@ -45,13 +45,17 @@ namespace UnityEngine
 
     // One animation event: `delay` seconds after the clip starts, `method` is sent to the object.
     // A clip starts when the bool parameter `trigger` turns true, or, with no trigger, when the
-    // Animator starts playing (enabled on an active object).
+    // Animator starts playing (enabled on an active object). A clip that loops sends it again
+    // every `loop` seconds. A clip may also switch on an object under the Animator's own
+    // (`activate`, its path), as a clip's active curve does.
     [Serializable]
     public class AnimationClipEvent
     {
         public string trigger;
         public float delay;
         public string method;
+        public float loop;
+        public string activate;
     }
 
     public class Animator : Behaviour
@@ -97,7 +101,14 @@ namespace UnityEngine
             }
             pending.RemoveAll(p => p.left <= 1e-4f);
             foreach (AnimationClipEvent e in due)
-                if (isActiveAndEnabled) gameObject.SendMessage(e.method);
+                if (e.loop > 0) pending.Add((e, e.loop));
+            foreach (AnimationClipEvent e in due)
+            {
+                if (!isActiveAndEnabled) break;
+                if (!string.IsNullOrEmpty(e.activate) && transform.Find(e.activate) != null)
+                    transform.Find(e.activate).gameObject.SetActive(true);
+                if (!string.IsNullOrEmpty(e.method)) gameObject.SendMessage(e.method);
+            }
         }
     }
 

@@ -136,7 +136,8 @@ namespace UnityEngine
             return null;
         }
 
-        // The screen: active objects indented, with their texts, sprites, toggles and sliders.
+        // The screen: active objects indented, with their texts, sprites, toggles, sliders and the alpha
+        // of a faded group.
         public static string Dump()
         {
             StringBuilder sb = new StringBuilder();
@@ -155,6 +156,7 @@ namespace UnityEngine
                 else if (c is RawImage raw && raw.texture != null) sb.Append(" [").Append(raw.texture.name).Append(']');
                 else if (c is Toggle tog) sb.Append(tog.isOn ? " (on)" : " (off)");
                 else if (c is Slider sl) sb.Append(" =").Append(sl.value.ToString("0.##", CultureInfo.InvariantCulture));
+                else if (c is CanvasGroup cg && cg.alpha < 1) sb.Append(" alpha=").Append(cg.alpha.ToString("0.##", CultureInfo.InvariantCulture));
             }
             sb.Append('\n');
             foreach (Transform c in t.children)

@@ -28,9 +28,11 @@ public sealed class GameScene : IDisposable
 
     public void OpenLevel(int n)
     {
+        // The first click selects the level (level 1 is selected already), the next opens it.
         Click("StartBtn");
         Click("SelectPanel/Grid/" + n);
-        Click("SelectPanel/Grid/" + n);
+        if (IsShown("SelectPanel/Grid/" + n))
+            Click("SelectPanel/Grid/" + n);
         Wait(0.5f);
     }
 
