@@ -77,6 +77,9 @@ public class Level_14 : LevelFrame
                 playmm.sprite = taoPaomm;
                 playmm.SetNativeSize();
                 AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.mama_canjiao);
+                // The cow flees 450 units left from where it stands.
+                niu.GetComponent<CommonAnimation>().pointList.Add(niu.transform.localPosition);
+                niu.GetComponent<CommonAnimation>().pointList.Add(niu.transform.localPosition + new Vector3(-450, 0));
                 niu.GetComponent<CommonAnimation>().pointEndAction = () =>
                 {
                     OverFrame(false, "sw5-ma3");
