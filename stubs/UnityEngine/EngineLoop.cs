@@ -21,6 +21,7 @@ namespace UnityEngine
             Time.frameCount = 0;
             Input.mouseDown = false;
             EventSystem.pointerTarget = null;
+            Application.OpenedURL = null;
         }
 
         // One frame: Start where it has not run, Update, animator clip events, then pending destroys.
@@ -77,8 +78,9 @@ namespace UnityEngine
             }
         }
 
-        // Begin-drag on the item, drag to the target, OnTriggerEnter2D to every collider under the
-        // item with the target's collider, end-drag; the item then leaves the target again.
+        // Begin-drag on the item, drag to the target, OnTriggerEnter2D with the target's collider to
+        // every collider under the item that the drag moved, end-drag; the item then leaves the
+        // target again.
         public static void Drag(GameObject item, GameObject target)
         {
             Vector3 from = item.transform.position, to = target.transform.position;
@@ -88,11 +90,16 @@ namespace UnityEngine
             {
                 IBeginDragHandler begin = Handler<IBeginDragHandler>(item);
                 if (begin != null) begin.OnBeginDrag(data);
+                Collider2D[] all = item.GetComponentsInChildren<Collider2D>();
+                Vector3[] start = Array.ConvertAll(all, c => c.transform.position);
                 data.position = to;
                 IDragHandler drag = Handler<IDragHandler>(item);
                 if (drag != null) drag.OnDrag(data);
+                // Only what the game has moved along with the pointer reaches the target.
                 Collider2D zone = target.GetComponent<Collider2D>();
-                Collider2D[] colliders = item.GetComponentsInChildren<Collider2D>();
+                List<Collider2D> colliders = new List<Collider2D>();
+                for (int i = 0; i < all.Length; i++)
+                    if (all[i] && all[i].transform.position != start[i]) colliders.Add(all[i]);
                 if (zone != null)
                     foreach (Collider2D c in colliders) c.gameObject.SendMessage("OnTriggerEnter2D", zone);
                 Frame();

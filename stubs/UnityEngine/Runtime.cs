@@ -46,7 +46,7 @@ namespace UnityEngine
         public static bool isPlaying { get { return true; } }
 
         // The last URL the game asked to open.
-        public static string OpenedURL { get; private set; }
+        public static string OpenedURL { get; internal set; }
 
         public static void OpenURL(string url)
         {
