@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,6 +18,8 @@ public sealed class GameScene : IDisposable
     {
         EngineLoop.Reset();
         SetTimeout.RemoveAll();
+        // The click effects of an earlier test's scene are gone with it.
+        typeof(Singleton<ClickEffectsManager>).GetField("singleton", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         DataDir = dataDir ?? Directory.CreateTempSubdirectory("game-test").FullName;
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
         Environment.SetEnvironmentVariable("LANG", lang);

@@ -5,42 +5,8 @@ using Xunit;
 /// Levels 11 to 20 played from the level select: each win path, then the lose paths and refused
 /// drops of each level, every path on a fresh scene.
 /// </summary>
-public class Levels11To20Tests
+public class Levels11To20Tests : PlayTests
 {
-    static GameScene Level(int n)
-    {
-        GameScene g = new GameScene(progress: n);
-        g.OpenLevel(n);
-        return g;
-    }
-
-    // The result screen after its animation: the pictures, Next and the saved level after a pass.
-    static void Over(GameScene g, int n, string spr, bool pass)
-    {
-        g.Wait(5f);
-        Assert.True(g.IsShown("OverNode/ResetBtn"), g.Show());
-        Assert.Equal(pass ? "clear" : "gameover", g.SpriteOf("OverNode/Anim"));
-        Assert.Equal(spr, g.SpriteOf("OverNode/Icon"));
-        Assert.Equal(pass, g.IsShown("OverNode/NextBtn"));
-        if (pass)
-            Assert.Equal(n + 1, DataManage.Instance.GetCurLevel());
-    }
-
-    static void Lose(int n, string spr, Action<GameScene> play)
-    {
-        using var g = Level(n);
-        play(g);
-        Over(g, n, spr, false);
-    }
-
-    // The path stops short of the result screen; the named item is still in the bar.
-    static void Refused(GameScene g, string item)
-    {
-        g.Wait(5f);
-        Assert.False(g.IsShown("OverNode"));
-        Assert.True(g.IsShown(item), g.Show());
-    }
-
     [Fact]
     public void Level11_ThreeSpicesBlowUpTheFishThenItsMoneyWins()
     {
@@ -226,7 +192,7 @@ public class Levels11To20Tests
         r.Click("CokeBtn");
         r.Drag("Item0", "TriggerZone");
         r.Drag("Item1", "Trigger");
-        Refused(r, "Item1");
+        Refused(r, "Item1", 5f);
     }
 
     [Fact]
@@ -259,7 +225,7 @@ public class Levels11To20Tests
         r.Drag("Item0", "Rope");
         r.Drag("Item1", "Rope");
         r.Click("CarBtn");
-        Refused(r, "Item0");
+        Refused(r, "Item0", 5f);
     }
 
     [Fact]
@@ -295,7 +261,7 @@ public class Levels11To20Tests
         r.Click("Coffin");
         r.Drag("Item0", "Coffin");
         Assert.Equal("GongJianBtn", r.SpriteOf("Item0/Goods"));
-        Refused(r, "Coffin");
+        Refused(r, "Coffin", 5f);
     }
 
     [Fact]
@@ -334,6 +300,6 @@ public class Levels11To20Tests
         r.Wait(1.6f);
         r.Click("FuTiBtn");
         r.Drag("Item0", "Trees");
-        Refused(r, "Item0");
+        Refused(r, "Item0", 5f);
     }
 }

@@ -5,42 +5,8 @@ using Xunit;
 /// Levels 1 to 10 played from the level select: each win path, then the lose paths and refused
 /// drops of each level, every lose path on a fresh scene.
 /// </summary>
-public class Levels1To10Tests
+public class Levels1To10Tests : PlayTests
 {
-    static GameScene Level(int n)
-    {
-        GameScene g = new GameScene(progress: n);
-        g.OpenLevel(n);
-        return g;
-    }
-
-    // The result screen after its animation: the pictures, Next and the saved level after a pass.
-    static void Over(GameScene g, int n, string spr, bool pass)
-    {
-        g.Wait(7f);
-        Assert.True(g.IsShown("OverNode/ResetBtn"), g.Show());
-        Assert.Equal(pass ? "clear" : "gameover", g.SpriteOf("OverNode/Anim"));
-        Assert.Equal(spr, g.SpriteOf("OverNode/Icon"));
-        Assert.Equal(pass, g.IsShown("OverNode/NextBtn"));
-        if (pass)
-            Assert.Equal(n + 1, DataManage.Instance.GetCurLevel());
-    }
-
-    static void Lose(int n, string spr, Action<GameScene> play)
-    {
-        using var g = Level(n);
-        play(g);
-        Over(g, n, spr, false);
-    }
-
-    // The path stops short of the result screen; the named item is still in the bar.
-    static void Refused(GameScene g, string item)
-    {
-        g.Wait(0.5f);
-        Assert.False(g.IsShown("OverNode"));
-        Assert.True(g.IsShown(item), g.Show());
-    }
-
     [Fact]
     public void Level1_MovingTheVaseAndTappingTheCoinWins()
     {

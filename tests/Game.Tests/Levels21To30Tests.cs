@@ -4,26 +4,8 @@ using Xunit;
 /// Levels 21 to 30 played from the level select: each win path, then the lose paths and refused
 /// drops of each level.
 /// </summary>
-public class Levels21To30Tests
+public class Levels21To30Tests : PlayTests
 {
-    static GameScene Level(int n)
-    {
-        GameScene g = new GameScene(progress: n);
-        g.OpenLevel(n);
-        return g;
-    }
-
-    // The result screen after its animation: the picture, and Next only after a pass.
-    static void Over(GameScene g, int n, string spr, bool pass = false)
-    {
-        g.Wait(4f);
-        Assert.True(g.IsShown("OverNode/ResetBtn"), g.Show());
-        Assert.Equal(spr, g.SpriteOf("OverNode/Icon"));
-        Assert.Equal(pass, g.IsShown("OverNode/NextBtn"));
-        if (pass)
-            Assert.Equal(n + 1, DataManage.Instance.GetCurLevel());
-    }
-
     [Fact]
     public void Level21_HatOnMumAndPlayerAt0_1MovesThePictureOffTheMoney()
     {

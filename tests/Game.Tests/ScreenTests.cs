@@ -7,17 +7,10 @@ using Xunit;
 /// <summary>
 /// The menus, the bar and the popups (jobs 1 to 14 and 48), then the rules they rest on.
 /// </summary>
-public class ScreenTests
+public class ScreenTests : PlayTests
 {
     static AudioSource Music { get { return AudioManager.Instance.transform.Find("BackgroundMusic").GetComponent<AudioSource>(); } }
     static AudioSource Sound { get { return AudioManager.Instance.GetComponent<AudioSource>(); } }
-
-    static GameScene Level(int n)
-    {
-        GameScene g = new GameScene(progress: n);
-        g.OpenLevel(n);
-        return g;
-    }
 
     // Level 1 is won by taking the coin; the result's buttons show after its animation.
     static void WinLevel1(GameScene g)
