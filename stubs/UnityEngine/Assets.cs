@@ -20,20 +20,14 @@ namespace UnityEngine
         public Rect rect { get { return new Rect(0, 0, 100, 100); } }
     }
 
-    public class AudioClip : Object
-    {
-        public float length { get { return 1f; } }
-    }
+    public class AudioClip : Object { }
 
     public class TextAsset : Object
     {
         public string text { get; internal set; }
     }
 
-    public class AssetBundle : Object
-    {
-        public T LoadAsset<T>(string name) where T : Object { return Resources.Load<T>(name); }
-    }
+    public class AssetBundle : Object { }
 
     public static class Resources
     {
@@ -72,7 +66,5 @@ namespace UnityEngine
             if (asset != null) cache[key] = asset;
             return asset;
         }
-
-        public static void UnloadUnusedAssets() { }
     }
 }

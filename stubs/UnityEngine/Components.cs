@@ -5,10 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Camera : Behaviour
-    {
-        public static Camera main { get { return FindObjectOfType<Camera>(); } }
-    }
+    public class Camera : Behaviour { }
 
     public class Canvas : Behaviour
     {
@@ -18,8 +15,6 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
     }
 
     public class AudioSource : Behaviour
@@ -40,7 +35,6 @@ namespace UnityEngine
         public void Pause() { paused = true; }
         public void UnPause() { paused = false; }
         public void PlayOneShot(AudioClip c) { lastOneShot = c; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { lastOneShot = c; }
     }
 
     // One animation event: `delay` seconds after the clip starts, `method` is sent to the object.
@@ -63,8 +57,6 @@ namespace UnityEngine
         public List<AnimationClipEvent> events = new List<AnimationClipEvent>();
         [NonSerialized] readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         [NonSerialized] readonly List<(AnimationClipEvent ev, float left)> pending = new List<(AnimationClipEvent, float)>();
-
-        public float speed = 1f;
 
         public void SetBool(string name, bool value)
         {
@@ -95,7 +87,7 @@ namespace UnityEngine
             for (int i = 0; i < pending.Count; i++)
             {
                 var p = pending[i];
-                p.left -= dt * speed;
+                p.left -= dt;
                 pending[i] = p;
                 if (p.left <= 1e-4f) due.Add(p.ev);
             }
@@ -112,15 +104,10 @@ namespace UnityEngine
         }
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger;
-    }
+    public class Collider2D : Behaviour { }
 
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = new Vector2(1, 1);
     }
-
-    public class Rigidbody2D : Component { }
 }

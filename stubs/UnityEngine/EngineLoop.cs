@@ -18,7 +18,6 @@ namespace UnityEngine
         {
             Scene.Clear();
             Time.time = 0;
-            Time.frameCount = 0;
             Input.mouseDown = false;
             EventSystem.pointerTarget = null;
             Application.OpenedURL = null;
@@ -46,7 +45,6 @@ namespace UnityEngine
                 if (b is Animator a && a.isActiveAndEnabled && !a.destroyed) a.Tick(FrameTime);
             Scene.FlushDestroys();
             Time.time += FrameTime;
-            Time.frameCount++;
         }
 
         public static void Run(float seconds)
@@ -63,7 +61,7 @@ namespace UnityEngine
             Input.mousePosition = pos;
             Input.mouseDown = true;
             EventSystem.pointerTarget = go;
-            PointerEventData data = new PointerEventData(EventSystem.current) { position = pos, pressPosition = pos, pointerPress = go, pointerEnter = go };
+            PointerEventData data = new PointerEventData(EventSystem.current) { position = pos };
             try
             {
                 Frame();
@@ -84,7 +82,7 @@ namespace UnityEngine
         public static void Drag(GameObject item, GameObject target)
         {
             Vector3 from = item.transform.position, to = target.transform.position;
-            PointerEventData data = new PointerEventData(EventSystem.current) { position = from, pressPosition = from, pointerDrag = item };
+            PointerEventData data = new PointerEventData(EventSystem.current) { position = from };
             EventSystem.pointerTarget = item;
             try
             {

@@ -6,8 +6,6 @@ namespace UnityEngine.EventSystems
 {
     public interface IEventSystemHandler { }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
@@ -21,10 +19,6 @@ namespace UnityEngine.EventSystems
     {
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
         public Vector2 position;
-        public Vector2 pressPosition;
-        public GameObject pointerPress;
-        public GameObject pointerEnter;
-        public GameObject pointerDrag;
     }
 
     public struct RaycastResult
@@ -64,7 +58,5 @@ namespace UnityEngine.EventSystems
             if (pointerTarget != null && pointerTarget.activeInHierarchy)
                 raycastResults.Add(new RaycastResult { gameObject = pointerTarget });
         }
-
-        public bool IsPointerOverGameObject() { return pointerTarget != null; }
     }
 }

@@ -52,15 +52,6 @@ namespace UnityEngine
             }
             throw new ArgumentException("Instantiate: not a GameObject or Component");
         }
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            foreach (GameObject go in Scene.AllInOrder(false))
-            {
-                T c = go.GetComponent(typeof(T)) as T;
-                if (c != null) return c;
-            }
-            return null;
-        }
     }
 
     public sealed class GameObject : Object
@@ -102,8 +93,6 @@ namespace UnityEngine
             Scene.SendActivation(before, this);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
@@ -143,15 +132,6 @@ namespace UnityEngine
                     list.AddRange(go.GetComponents<T>());
             return list.ToArray();
         }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
         public void SendMessage(string methodName, object value)
@@ -173,13 +153,11 @@ namespace UnityEngine
         public Transform transform { get { return gameObjectRef.transform; } }
         public override string name { get { return gameObjectRef.name; } set { gameObjectRef.name = value; } }
         public string tag { get { return gameObjectRef.tag; } set { gameObjectRef.tag = value; } }
-        public bool CompareTag(string t) { return gameObjectRef.tag == t; }
         public T GetComponent<T>() { return gameObjectRef.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObjectRef.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObjectRef.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObjectRef.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return gameObjectRef.GetComponentInParent<T>(); }
         public void SendMessage(string methodName, object value = null) { gameObjectRef.SendMessage(methodName, value); }
     }
 
@@ -210,10 +188,7 @@ namespace UnityEngine
         internal virtual void OnDisabledInternal() { }
     }
 
-    public class MonoBehaviour : Behaviour
-    {
-        public static void print(object message) { Debug.Log(message); }
-    }
+    public class MonoBehaviour : Behaviour { }
 
     // Finds a message method by name on the most derived type first, private ones too.
     internal static class Messages

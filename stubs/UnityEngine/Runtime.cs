@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; } = 1f / 60f;
-        public static int frameCount { get; internal set; }
     }
 
     public static class Input
@@ -20,8 +19,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; internal set; }
         internal static bool mouseDown;
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-        public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
-        public static bool GetMouseButtonUp(int button) { return false; }
     }
 
     public static class Screen
@@ -99,22 +96,6 @@ namespace UnityEngine
         }
         public static bool HasKey(string key) { return Load().ContainsKey(key); }
         public static void SetInt(string key, int value) { Set(key, value.ToString()); }
-        public static int GetInt(string key, int defaultValue = 0)
-        {
-            return Load().TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
-        }
-        public static void SetString(string key, string value) { Set(key, value); }
-        public static string GetString(string key, string defaultValue = "")
-        {
-            return Load().TryGetValue(key, out string v) ? v : defaultValue;
-        }
-        public static void DeleteKey(string key)
-        {
-            Dictionary<string, string> d = Load();
-            d.Remove(key);
-            File.WriteAllText(FilePath, JsonSerializer.Serialize(d));
-        }
-        public static void Save() { }
     }
 
     public static class Debug

@@ -18,7 +18,6 @@ namespace UnityEngine
             get { return parentRef; }
             set { SetParent(value, true); }
         }
-        public Transform root { get { return parentRef == null ? this : parentRef.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
@@ -53,7 +52,6 @@ namespace UnityEngine
             return t;
         }
 
-        public int GetSiblingIndex() { return parentRef == null ? 0 : parentRef.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
             if (parentRef == null) return;
@@ -102,22 +100,12 @@ namespace UnityEngine
             Vector3 s = lossyScale;
             return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
         }
-        public void Translate(Vector3 delta) { position = position + delta; }
     }
 
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchoredPosition
-        {
-            get { return localPosition; }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
         public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
-        public void SetSizeWithCurrentAnchors(int axis, float size)
-        {
-            if (axis == 0) sizeDelta = new Vector2(size, sizeDelta.y); else sizeDelta = new Vector2(sizeDelta.x, size);
-        }
     }
 
     public static class RectTransformUtility

@@ -12,19 +12,16 @@ namespace UnityEngine.UI
         public virtual void SetNativeSize() { }
     }
 
-    public class MaskableGraphic : Graphic { }
-
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
         public override void SetNativeSize()
         {
             if (sprite != null) GetComponent<RectTransform>().sizeDelta = sprite.rect.size;
         }
     }
 
-    public class RawImage : MaskableGraphic
+    public class RawImage : Graphic
     {
         public Texture texture;
         public override void SetNativeSize()
@@ -33,17 +30,12 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         public string text = string.Empty;
-        public int fontSize = 14;
     }
 
-    public class Selectable : UIBehaviour
-    {
-        public bool interactable = true;
-        public Graphic targetGraphic;
-    }
+    public class Selectable : UIBehaviour { }
 
     public class Toggle : Selectable, IPointerClickHandler
     {
@@ -64,7 +56,7 @@ namespace UnityEngine.UI
 
         public void OnPointerClick(PointerEventData eventData)
         {
-            if (interactable) isOn = !isOn;
+            isOn = !isOn;
         }
     }
 
