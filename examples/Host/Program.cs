@@ -15,7 +15,7 @@ public static class Program
         canvasGo.AddComponent<CanvasScaler>().referenceResolution = new Vector2(1080, 1920);
         canvasGo.AddComponent<FrameManager>().canvas = canvas;
         Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
-        canvas.worldCamera = camera;
+        // Inactive until its fields are set: a scene's values are in place before Awake.
         GameObject controller = new GameObject("GameController");
         controller.SetActive(false);
         GameController game = controller.AddComponent<GameController>();

@@ -7,10 +7,7 @@ namespace UnityEngine
 {
     public class Camera : Behaviour { }
 
-    public class Canvas : Behaviour
-    {
-        public Camera worldCamera;
-    }
+    public class Canvas : Behaviour { }
 
     public class CanvasGroup : Behaviour
     {
