@@ -53,10 +53,50 @@ namespace UnityEngine
             for (int i = 0; i < frames; i++) Frame();
         }
 
-        // Press on the object for one frame, then the click goes to the IPointerClickHandler on it or
-        // on its nearest ancestor that has one.
-        public static void Click(GameObject go)
+        // What a tap on the object reaches, as Unity's raycast: nothing when the object lies off the
+        // screen (1080 x 1920 around the canvas's centre, the origin), else the topmost object drawn
+        // after it, and not under it, whose raycast Graphic stretches over its parent (a shown mask, a
+        // popup's full-screen back), else the object itself. why says what took the tap from it.
+        public static GameObject Raycast(GameObject go, out string why)
         {
+            why = null;
+            Vector3 pos = go.transform.position;
+            if (Math.Abs(pos.x) > Screen.width / 2f || Math.Abs(pos.y) > Screen.height / 2f)
+            {
+                why = "off the screen";
+                return null;
+            }
+            List<GameObject> all = Scene.AllInOrder(true);
+            GameObject hit = go;
+            for (int i = all.IndexOf(go) + 1; i < all.Count; i++)
+                if (Covers(all[i]) && !IsUnder(all[i].transform, go.transform)) hit = all[i];
+            if (hit != go) why = "covered by " + hit.name;
+            return hit;
+        }
+
+        static bool Covers(GameObject go)
+        {
+            RectTransform rt = (RectTransform)go.transform;
+            if (rt.anchorMin != Vector2.zero || rt.anchorMax != Vector2.one) return false;
+            foreach (Component c in go.components)
+                if (c is Graphic g && g.raycastTarget && g.enabled) return true;
+            return false;
+        }
+
+        static bool IsUnder(Transform t, Transform ancestor)
+        {
+            for (; t != null; t = t.parent)
+                if (t == ancestor) return true;
+            return false;
+        }
+
+        // Press on what the raycast reaches for one frame, then the click goes to the
+        // IPointerClickHandler on it or on its nearest ancestor that has one. Returns why the object
+        // missed the tap, or null.
+        public static string Click(GameObject go)
+        {
+            go = Raycast(go, out string why);
+            if (go == null) return why;
             Vector3 pos = go.transform.position;
             Input.mousePosition = pos;
             Input.mouseDown = true;
@@ -74,13 +114,17 @@ namespace UnityEngine
                 Input.mouseDown = false;
                 EventSystem.pointerTarget = null;
             }
+            return why;
         }
 
         // Begin-drag on the item, drag to the target, OnTriggerEnter2D with the target's collider to
         // every collider under the item that the drag moved, end-drag; the item then leaves the
-        // target again.
-        public static void Drag(GameObject item, GameObject target)
+        // target again. The drag begins on what the raycast reaches; returns why the item missed it, or
+        // null.
+        public static string Drag(GameObject item, GameObject target)
         {
+            item = Raycast(item, out string why);
+            if (item == null) return why;
             Vector3 from = item.transform.position, to = target.transform.position;
             PointerEventData data = new PointerEventData(EventSystem.current) { position = from };
             EventSystem.pointerTarget = item;
@@ -111,6 +155,7 @@ namespace UnityEngine
             {
                 EventSystem.pointerTarget = null;
             }
+            return why;
         }
 
         public static void Slide(GameObject go, float value)
@@ -168,6 +213,8 @@ namespace UnityEngine
                 if (c.gameObject.activeInHierarchy) Dump(c, depth + 1, sb);
         }
 
+        static string Line(string why) { return why == null ? string.Empty : why + "\n"; }
+
         // One typed command: click NAME, drag NAME NAME, slide NAME VALUE, wait SECONDS, show.
         public static string Execute(string line)
         {
@@ -185,14 +232,12 @@ namespace UnityEngine
                     if (w.Length < 2) return "usage: click NAME\n";
                     GameObject c = Find(w[1]);
                     if (c == null) return "no active object " + w[1] + "\n";
-                    Click(c);
-                    return string.Empty;
+                    return Line(Click(c));
                 case "drag":
                     if (w.Length < 3) return "usage: drag NAME NAME\n";
                     GameObject a = Find(w[1]), b = Find(w[2]);
                     if (a == null || b == null) return "no active object " + (a == null ? w[1] : w[2]) + "\n";
-                    Drag(a, b);
-                    return string.Empty;
+                    return Line(Drag(a, b));
                 case "slide":
                     if (w.Length < 3 || !float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float v)) return "usage: slide NAME VALUE\n";
                     GameObject sl = Find(w[1]);
