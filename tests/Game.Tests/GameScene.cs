@@ -31,8 +31,11 @@ public sealed class GameScene : IDisposable
 
     public void OpenLevel(int n)
     {
-        // The first click selects the level (level 1 is selected already), the next opens it.
+        // The intro that opens with the first level select covers it until it closes. The first
+        // click selects the level (level 1 is selected already), the next opens it.
         Click("StartBtn");
+        if (IsShown("BeginNode"))
+            Wait(3.2f);
         Click("SelectPanel/Grid/" + n);
         if (IsShown("SelectPanel/Grid/" + n))
             Click("SelectPanel/Grid/" + n);
@@ -50,9 +53,10 @@ public sealed class GameScene : IDisposable
         return go;
     }
 
-    public void Click(string nameOrPath) { EngineLoop.Click(Get(nameOrPath)); }
+    // A tap or drag that a mask, a popup or the screen's edge takes from the object fails the test.
+    public void Click(string nameOrPath) { Assert.Null(EngineLoop.Click(Get(nameOrPath))); }
 
-    public void Drag(string item, string target) { EngineLoop.Drag(Get(item), Get(target)); }
+    public void Drag(string item, string target) { Assert.Null(EngineLoop.Drag(Get(item), Get(target))); }
 
     public void Slide(string name, float value) { EngineLoop.Slide(Get(name), value); }
 

@@ -271,6 +271,7 @@ public class Levels11To20Tests : PlayTests
         g.Click("AnimalBtn");
         g.Wait(0.6f);
         g.Click("AnimalBtn");
+        g.Wait(0.6f);
         g.Click("YouQiBtn");
         g.Drag("Item0", "Trees");
         g.Wait(1.6f);
