@@ -264,7 +264,14 @@ public class AudioManager : MonoBehaviour {
     {
         _soundSource.clip = GetAudioSoundByType(soundType);
         _soundSource.loop = isLoop;
-        _soundSource.PlayOneShot(GetAudioSoundByType(soundType));
+        if (isLoop)
+        {
+            _soundSource.Play();
+        }
+        else
+        {
+            _soundSource.PlayOneShot(GetAudioSoundByType(soundType));
+        }
         return _soundSource;
     }
 

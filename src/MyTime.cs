@@ -92,6 +92,7 @@ public class MyTime {
     }
 
     private void Loop() {
+        EndTime += Duration;
         if (OnLoop != null)
             OnLoop();
 

@@ -17,9 +17,10 @@ public class OverNode : Node
         // Buttons stay hidden until the sizing animation ends.
         ShowBtn(false);
         GameController.instance.isInput = true;
-        // SetCurLevel ignores values below the saved level. For example, finishing level 5 records
-        // 6.
-        DataManage.Instance.SetCurLevel(GameController.instance.CurLevel + 1);
+        // SetCurLevel ignores values below the saved level. For example, passing level 5 records 6;
+        // a loss records nothing.
+        if (FrameManager.Instance.CurrentFrame.isPass)
+            DataManage.Instance.SetCurLevel(GameController.instance.CurLevel + 1);
         UGUIEventListener.Get(resetBtn).onClick = (go) =>
         {
             FrameManager.Instance.ResetFrame();

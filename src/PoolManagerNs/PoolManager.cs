@@ -22,7 +22,7 @@ namespace PoolManagerNs {
                     go.transform.SetParent(parent);
                 }
                 poolEntity = go.AddComponent<T>() as PoolEntity;
-                poolList.Add(name, poolEntity);
+                poolList[name] = poolEntity;
             }
             return poolEntity as T;
         }
@@ -35,7 +35,7 @@ namespace PoolManagerNs {
 
             if (poolEntity == null) {
                 poolEntity = (PoolEntity)go.AddComponent<T>();
-                poolList.Add(go.name, poolEntity);
+                poolList[go.name] = poolEntity;
             }
             return poolEntity as T;
         }

@@ -55,6 +55,14 @@ public class FrameworkTests
             Assert.Equal(1, ends);
             g.Wait(0.2f);
             Assert.Equal(2, ends);
+
+            MyTime looping = new MyTime(1f, true);
+            int loops = 0;
+            looping.OnLoop = () => loops++;
+            looping.Start();
+            g.Wait(2.5f);
+            Assert.Equal(2, loops);
+            Assert.InRange(looping.Ratio, 0.4f, 0.6f);
         }
     }
 

@@ -45,6 +45,13 @@ public class PopupTests
             Assert.True(a == null);
             PoolEntity again = PoolManager.CreatePoolEntity<PoolEntity>("PoolA");
             Assert.NotSame(a, again);
+            // A pool whose object went with its scene is made again under the same name.
+            Object.DestroyImmediate(b.gameObject);
+            b = PoolManager.CreatePoolEntity<PoolEntity>("PoolB");
+            Assert.True(b != null);
+            GameObject go = new GameObject("PoolC");
+            Object.DestroyImmediate(PoolManager.CreatePoolEntity<PoolEntity>(go));
+            Assert.True(PoolManager.CreatePoolEntity<PoolEntity>(go) != null);
             PoolManager.Clear();
             Assert.True(again == null && b == null);
             Assert.False(g.IsShown("PoolA") || g.IsShown("PoolB"));

@@ -40,6 +40,8 @@ public class ScreenTests : PlayTests
         g.Click("AudioBtn");
         Assert.False(Music.mute || Sound.mute);
         Assert.Contains("\"mute\":\"False\"", File.ReadAllText(UtilPath.audioConfigPath));
+        AudioManager.Instance.PlaySound(AudioManager.AudioSoundType.delete, true);
+        Assert.True(Sound.isPlaying && Sound.loop);
     }
 
     [Fact]
@@ -172,6 +174,7 @@ public class ScreenTests : PlayTests
         Assert.Equal("sw2-ma2", g.SpriteOf("OverNode/Icon"));
         Assert.True(g.IsShown("OverNode/ResetBtn"));
         Assert.False(g.IsShown("OverNode/NextBtn"));
+        Assert.Equal(2, DataManage.Instance.GetCurLevel());
         g.Click("OverNode/ResetBtn");
         g.Wait(0.5f);
         Assert.False(g.IsShown("OverNode"));
