@@ -20,6 +20,7 @@ public class LevelFrame : Frame {
     }
     public override void Open() {
         base.Open();
+        curIndex = 0;
         MoveBg(true);
         AudioManager.Instance.ResumeAllSound();
     }

@@ -137,6 +137,8 @@ public class Level_20 : LevelFrame
         // Win needs form 2 and the paint together; the sprite swaps to running after 0.5 s and the
         // animal moves 180 units right from its current spot.
         if (animal2.activeSelf && paint.activeSelf) {
+            // Further animal clicks are disabled at once, so the form cannot change after the win.
+            UGUIEventListener.Get(animalBtn).onClick = null;
             Image img = animal2.GetComponent<Image>();
             AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.niu);
             SetTimeout.add(0.5f, () => {
@@ -155,9 +157,6 @@ public class Level_20 : LevelFrame
                     momeyBtn.SetActive(true);
                     AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.qiaoqiang);
                     AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.yundao);
-                    // Further animal clicks are disabled once the run ends, so the form cannot
-                    // change after the win.
-                    UGUIEventListener.Get(animalBtn).onClick = null;
                     UGUIEventListener.Get(momeyBtn).onClick = (GameObject go) => {
                         momeyBtn.SetActive(false);
                         OverFrame(true, "sw-ma",1.5f);

@@ -68,9 +68,10 @@ public class Level_21Play : MonoBehaviour
         up = _up;
         down = _down;
         GameTool.SetImageSprite(play, UtilPath.com + up + "_" + down, false);
-        // Only state 0_1 with the hat shown wins, and every click in that state calls level.Reach
-        // again.
+        // Only state 0_1 with the hat shown wins, and the buttons stop after it.
         if (up == 0 && down == 1 && hat.activeSelf) {
+            UGUIEventListener.Get(upBtn).onClick = null;
+            UGUIEventListener.Get(downBtn).onClick = null;
             level.Reach();
         }
     }

@@ -49,13 +49,14 @@ public class Level_25 : LevelFrame
             MenuFrame.Instance.AddGoods(saiZiBtn1, new List<string>() { "Toilet", "DiLou" }, UseGoods, AudioManager.AudioSoundType.delete);
         };
 
-        // The faucet checks the blockage on any toggle, even off, and always shows the water
-        // stream and plays its sound.
+        // The faucet checks the blockage on any toggle, even off; the water stream and its sound
+        // follow the faucet.
         faucetBtn.onValueChange = (isOn) =>
          {
              Blockage();
-             faucetWater.SetActive(true);
-             AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.shuiliu, 0);
+             faucetWater.SetActive(isOn);
+             if (isOn)
+                 AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.shuiliu, 0);
          };
 
         toiletBtn.onValueChange = (isOn) =>

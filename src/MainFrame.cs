@@ -26,8 +26,8 @@ public class MainFrame : Frame
         selectPanel.Open();
         // Set before AddListener so restoring the saved state does not fire AudioPlay.
         audioBtn.isOn = AudioManager.Instance.MusicMute;
-        // AddListener runs on every Open, so repeated opens stack duplicate listeners; onClick
-        // assignments below replace instead.
+        // Removed first, so repeated opens keep one listener, as the onClick assignments below do.
+        audioBtn.onValueChanged.RemoveListener(AudioPlay);
         audioBtn.onValueChanged.AddListener(AudioPlay);
         UGUIEventListener.Get(startBtn).onClick = delegate
         {
