@@ -106,7 +106,7 @@ public class FrameManager : MonoBehaviour {
             frame = gameObject.GetComponent<Frame>();
             frame.Init();
             if (frame as LevelFrame) {
-                SingletonMono<GameController>.instance.CurLevel = (frame as LevelFrame).GetLevel();
+                GameController.instance.CurLevel = (frame as LevelFrame).GetLevel();
             }
         } else {
             TipManager.Instance.OpenTip(TipType.SimpleTip, "加载界面失败");

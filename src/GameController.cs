@@ -52,8 +52,8 @@ public class GameController : SingletonMono<GameController>
         // Single touch only, so one tap yields one mouse-button-down and one click effect.
         Input.multiTouchEnabled = false;
         FrameManager.Instance.OpenFrame<MainFrame>(false);
-        Singleton<UnityAdsMgr>.Instance.CreateRequest();
-        hintList = Singleton<DataManage>.instance.GetLevels();
+        UnityAdsMgr.Instance.CreateRequest();
+        hintList = DataManage.instance.GetLevels();
     }
 
     void Update()
@@ -67,7 +67,7 @@ public class GameController : SingletonMono<GameController>
             // maps into the canvas rect; pos is in canvas-local space.
             if (RectTransformUtility.ScreenPointToLocalPointInRectangle((FrameManager.Instance.canvas.transform as RectTransform), Input.mousePosition, instance.mainCamera, out pos) && tag == "Contact")
             {
-                Singleton<ClickEffectsManager>.instance.Create(pos);
+                ClickEffectsManager.instance.Create(pos);
             }
         }
     }
@@ -79,7 +79,7 @@ public class GameController : SingletonMono<GameController>
 
     public void OpenTiShi()
     {
-        var list = Singleton<DataManage>.instance.GetSelectLevel();
+        var list = DataManage.instance.GetSelectLevel();
         if (list == null) return;
         // Find returns null when no entry matches CurLevel, so the current level must be present
         // in the select list.

@@ -34,7 +34,7 @@ public class LevelFrame : Frame {
     /// immediately.
     /// </summary>
     public void OverFrame(bool pass, string spr = "sw-ma", float time = 1.5f, int loseNum = 0) {
-        SingletonMono<GameController>.instance.isInput = false;
+        GameController.instance.isInput = false;
         isPass = pass;
         maskGo.SetActive(true);
         // Clears the level's pending timeouts so none fire after the level ends.

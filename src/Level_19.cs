@@ -158,19 +158,19 @@ public class Level_19 : LevelFrame {
                 callBack();
                 zone = "Coffin";
                 gongJianAnim.gameObject.SetActive(true);
-                SingletonMono<GameController>.instance.isInput = false;
+                GameController.instance.isInput = false;
             }
         } else if (goodsName == gongJianName && triggerZone == "Target")  {
             callBack();
             zone = "Target";
             gongJianAnim.gameObject.SetActive(true);
-            SingletonMono<GameController>.instance.isInput = false;
+            GameController.instance.isInput = false;
         } else if (triggerZone == "Playbb") {
             if (goodsName == gongJianName) {
                 callBack();
                 zone = "Playbb";
                 gongJianAnim.gameObject.SetActive(true);
-                SingletonMono<GameController>.instance.isInput = false;
+                GameController.instance.isInput = false;
 
                 // Without the chain, the crack on the child lets the player pull the spade back
                 // out once; the handler clears itself after one use.
@@ -196,7 +196,7 @@ public class Level_19 : LevelFrame {
     /// spade is parked as the "d19-gong" item that matches no zone.
     /// </summary>
     private void GongJianEnd() {
-        SingletonMono<GameController>.instance.isInput = true;
+        GameController.instance.isInput = true;
         gongJianAnim.gameObject.SetActive(false);
         if (zone == "Coffin") {
             crack.SetActive(true);

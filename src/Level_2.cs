@@ -47,7 +47,7 @@ public class Level_2 : LevelFrame
         if (dingZhao.activeSelf) {
             dingZhao.SetActive(false);
         } else {
-            SingletonMono<GameController>.instance.isInput = false;
+            GameController.instance.isInput = false;
             playAnim.gameObject.SetActive(true);
             // With the plug set, the electric-shock animation plays and the level is lost 0.1 s +
             // 1.5 s later; otherwise the level is won after 1 s.

@@ -79,7 +79,7 @@ public class Level_22 : LevelFrame
     private void UseGoods(string goodsName, string triggerZone, CallBack callBack) {
         if (goodsName == yuWangBtn.name && triggerZone == "d22-wg") {
             callBack();
-            SingletonMono<GameController>.instance.isInput = false;
+            GameController.instance.isInput = false;
             anim.gameObject.SetActive(true);
             // Frame actions are added on each use; the two net branches are exclusive because the
             // net item is consumed by callBack.
@@ -99,14 +99,14 @@ public class Level_22 : LevelFrame
                     // triggerZone is "d22-wg" here, so the new item's name matches the check in
                     // the last branch.
                     MenuFrame.Instance.AddGoods(triggerZone, new List<string>() { "Dinosaur" }, UseGoods, AudioManager.AudioSoundType.delete);
-                    SingletonMono<GameController>.instance.isInput = true;
+                    GameController.instance.isInput = true;
                 };
                 com.Play();
             };
             anim.Play();
         } else if (goodsName == yuWangBtn.name && triggerZone == "sw22-zy") {
             callBack();
-            SingletonMono<GameController>.instance.isInput = false;
+            GameController.instance.isInput = false;
             anim.gameObject.SetActive(true);
             anim.AddActionAtFrame(3, () => {
                 animal1.SetActive(true);

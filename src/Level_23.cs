@@ -94,9 +94,9 @@ public class Level_23 : LevelFrame
                 if (playTouKui.activeSelf) {
                     lieFeng.SetActive(true);
                     anim.SetBool("leftTou", true);
-                    SingletonMono<GameController>.instance.isInput = false;
+                    GameController.instance.isInput = false;
                     SetTimeout.add(1.5f, () => { 
-                        SingletonMono<GameController>.instance.isInput = true;
+                        GameController.instance.isInput = true;
                     });
                 } else {
                     anim.SetBool("left", true);

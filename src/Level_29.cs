@@ -46,7 +46,7 @@ public class Level_29 : LevelFrame{
 			// losePlay is swapped before OverFrame so the loss shows this door-specific animation
 			// rather than the default one.
 			losePlay = lose1;
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			CallBack lu = ()=>OverFrame(false,"sw5-ma3",1.5f);
 			SetTimeout.add(1f,lu,true);
 			AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.gui,0f);
@@ -67,7 +67,7 @@ public class Level_29 : LevelFrame{
 		if (curNum == 2) {
 			han.SetActive (true);
 		} else if (curNum == 3) {
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			CallBack lu = ()=>{
 				playmm.SetActive (false);
 				losePlay = lose;

@@ -38,7 +38,7 @@ public class Level_3 : LevelFrame {
 	}
 
 	public void Momey(){
-		SingletonMono<GameController>.instance.isInput = true;
+		GameController.instance.isInput = true;
 		playAnim.gameObject.SetActive (false);
 		// With fewer blocks than blocks.Count the grab animation only plays and input returns, so
 		// the player can keep stacking.
@@ -49,7 +49,7 @@ public class Level_3 : LevelFrame {
 	}
 
 	private void ClickMomey(){
-		SingletonMono<GameController>.instance.isInput = false;
+		GameController.instance.isInput = false;
 		// The grab animation rises 25 units per placed block, e.g. three blocks put it at y = 75.
 		playAnim.localPosition = new Vector3 (playAnim.localPosition.x,25f*curBlocksNum,0f);
 		playAnim.gameObject.SetActive (true);
@@ -59,7 +59,7 @@ public class Level_3 : LevelFrame {
 		// Clearing the click handler stops further taps from adding brick goods after the loss has
 		// started.
 		UGUIEventListener.Get (swapBtn.gameObject).onClick = null;
-		SingletonMono<GameController>.instance.isInput = false;
+		GameController.instance.isInput = false;
 
 		CommonAnimation anim = GameTool.GetCom<CommonAnimation> (baoZhuPo);
 		anim.time = 0.8f;

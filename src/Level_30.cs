@@ -57,7 +57,7 @@ public class Level_30 : LevelFrame {
 	private void CallClick(){
 		// The call only works while chaTouBtn is on; otherwise the tap does nothing.
 		if (chaTouBtn.isTrue) {
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			isCall = true;
 			playmm.alphaEndAction = () => {
 				// The knocking animation shows only while the door is still closed.
@@ -65,7 +65,7 @@ public class Level_30 : LevelFrame {
 					log.SetActive(true);
 				CallBack mj = ()=>{
 					AudioManager.Instance.PlayMusic(AudioManager.AudioSoundType.gandong);
-					SingletonMono<GameController>.instance.isInput = true;
+					GameController.instance.isInput = true;
 					log.SetActive(false);
 					// The delivery appears after the call only if the dog has already been placed;
 					// otherwise DoorClick shows it later.
@@ -103,14 +103,14 @@ public class Level_30 : LevelFrame {
 			
 			callBack.Invoke ();
 			isUse = true;
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			dog.alphaEndAction = () => {
 				dogDoor.SetActive (true);
 				// Changing the door tag after the dog is placed alters how the door is matched as
 				// a drop target.
 				doorBtn.tag = "Untagged";
 				dog.gameObject.SetActive (false);
-				SingletonMono<GameController>.instance.isInput = true;
+				GameController.instance.isInput = true;
 				AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.gouchuanqi2,0f);
 			};
 			dog.gameObject.SetActive (true);
@@ -127,7 +127,7 @@ public class Level_30 : LevelFrame {
 			SetTimeout.add(1f,mj,true);
 		} else if (goodsName == "d30-lw" && triggerZone == "Playbb") {
 			callBack.Invoke ();
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			playbb.SetActive (false);
 			computer.alphaEndAction = () => {
 				// After the computer animation ends, a 0.5 second pause, playbb1's animation and a

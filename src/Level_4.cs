@@ -42,7 +42,7 @@ public class Level_4 : LevelFrame {
 	}
 
 	private void SockClick(){
-		SingletonMono<GameController>.instance.isInput = false;
+		GameController.instance.isInput = false;
 		sockBtn.SetActive (false);
 		play1.Init (this);
 		// pass is set after starting the animation, which only reports back through later
@@ -51,7 +51,7 @@ public class Level_4 : LevelFrame {
 	}
 
 	private void UseGoods(string goodsName,string trigger,CallBack callBack){
-		SingletonMono<GameController>.instance.isInput = false;
+		GameController.instance.isInput = false;
 		// Any item dropped on the sock hides it and blocks input, even an item name that matches
 		// neither branch.
 		sockBtn.SetActive (false);

@@ -33,13 +33,13 @@ public class Level_5 : LevelFrame {
 		// The Animator is enabled only after the point animation, so the smash clip cannot start
 		// early; input stays off until PotAnimEnd.
 		pointBtn.GetComponent<Animator> ().enabled = true;
-		SingletonMono<GameController>.instance.isInput = false;
+		GameController.instance.isInput = false;
 	}
 
 	public void PotAnimEnd(){   //砸花瓶动画结束
 		momeyBtn.SetActive (true);
 		pointBtn.gameObject.SetActive (false);
-		SingletonMono<GameController>.instance.isInput = true;
+		GameController.instance.isInput = true;
 		AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.glass_break,0f);
 	}
 

@@ -46,7 +46,7 @@ public class Level_6 : LevelFrame {
 		// again.
 		if (isOn && !once) {
 			once = true;
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			SetTimeout.add (0.4f,()=>AudioManager.Instance.PlayTempSound(AudioManager.AudioSoundType.baba_laiba,0f),true);
 			playbb.Init (this, isGrease);
 			if (!isGrease) {  //没有油不能喷水
@@ -58,7 +58,7 @@ public class Level_6 : LevelFrame {
 	}
 
 	public void PlayBBEnd(){    //播放爸爸的动画结束
-		SingletonMono<GameController>.instance.isInput = true;
+		GameController.instance.isInput = true;
 		// Without grease the father ends up in the "big" state, which later makes the money grab a
 		// loss.
 		isBe = !isGrease;
@@ -71,7 +71,7 @@ public class Level_6 : LevelFrame {
 		// The mother's fail animation plays if either flag is still set, so grease must be wiped
 		// off before grabbing.
 		playmm.Init (this, isBe || isGrease);
-		SingletonMono<GameController>.instance.isInput = false;
+		GameController.instance.isInput = false;
 		maskGo.SetActive (true);
 	}
 

@@ -64,7 +64,7 @@ public class Level_7 : LevelFrame {
 			laJiTongAnim.SetBool ("Up", true);
 
 			AudioManager.Instance.PlayTempSound (AudioManager.AudioSoundType.lajitong_gaizi,0f);
-			SingletonMono<GameController>.instance.isInput = false;
+			GameController.instance.isInput = false;
 			CallBack m = ()=>{
 				laJiTongAnim.gameObject.SetActive (false);
 				OverFrame (false, "sw3-bzp2",1.5f);

@@ -50,7 +50,7 @@ public class MainFrame : Frame
     {
         selectPanel.Show();
         // The intro node auto-opens only once: on level 1 and before the "isGet" key is saved.
-        if (Singleton<DataManage>.instance.GetCurLevel() == 1 && !PlayerPrefs.HasKey("isGet"))
+        if (DataManage.instance.GetCurLevel() == 1 && !PlayerPrefs.HasKey("isGet"))
         {
             PlayerPrefs.SetInt("isGet", 1);
             NodeManager.OpenNode<BeginNode>();

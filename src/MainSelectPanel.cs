@@ -40,7 +40,7 @@ public class MainSelectPanel : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        var list = Singleton<DataManage>.instance.GetSelectLevel();
+        var list = DataManage.instance.GetSelectLevel();
 
         for (int i = 0; i < list.Count; i++)
         {

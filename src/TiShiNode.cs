@@ -55,7 +55,7 @@ public class TiShiNode : Node
     private void ClickTishi()
     {
        // Watching a video ad for a hint is handed to UnityAdsMgr.OnClick.
-       Singleton<UnityAdsMgr>.Instance.OnClick();
+       UnityAdsMgr.Instance.OnClick();
     }
 
 
