@@ -129,8 +129,7 @@ public class FrameManager : MonoBehaviour {
         return OpenFrameAc(framePath, isLevel, finishCallback);
     }
     public T GetFrame<T>() where T : Frame {
-        T frame = this.GetComponentInChildren<T>();
-        return frame;
+        return this.GetComponentInChildren<T>();
     }
 
     public void ResetFrame() {
@@ -139,8 +138,7 @@ public class FrameManager : MonoBehaviour {
     }
 
     private string GetFrameType<T>() where T : Frame {
-        string frameType = typeof(T).ToString();
-        return frameType;
+        return typeof(T).ToString();
     }
 
     void OnDestroy() {

@@ -65,7 +65,7 @@ public class LevelFrame : Frame {
         if (isMove) {
             // Steps the index, then clamps it to 0..moveList.Count-1, hiding the arrow at either
             // end. Open passes true, so the view starts at index 0 with the left arrow hidden.
-            curIndex = isLeft ? curIndex -= 1 : curIndex += 1;
+            curIndex += isLeft ? -1 : 1;
             MenuFrame.Instance.moveBtnPanel.leftBtn.SetActive(true);
             MenuFrame.Instance.moveBtnPanel.rightBtn.SetActive(true);
             if (curIndex <= 0) {
@@ -80,8 +80,8 @@ public class LevelFrame : Frame {
             ca.time = 0.2f;
             ca.point = true;
             ca.pointList.Clear();
-            ca.pointList.Add(bg.transform.localPosition);
-            ca.pointList.Add(new Vector3(moveList[curIndex], bg.transform.localPosition.y));
+            ca.pointList.Add(bg.localPosition);
+            ca.pointList.Add(new Vector3(moveList[curIndex], bg.localPosition.y));
             ca.Play();
         }
     }

@@ -14,7 +14,7 @@ public class Level_14Panel : MonoBehaviour
     public void Open(CallBack callBack)
     {
         gameObject.SetActive(true);
-        if ((zhenTouBtn != null))
+        if (zhenTouBtn != null)
         {
             UGUIEventListener.Get(zhenTouBtn, AudioManager.AudioSoundType.lalian).onClick = (a) =>
             {

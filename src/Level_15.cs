@@ -33,12 +33,10 @@ public class Level_15 : LevelFrame
             haiTunMomey.SetActive(false);
             OverFrame(true, "sw-ma", 0.1f);
         };
-        Transform tr = haiTunPlay.transform;
-        Vector3 vec3 = shaYuPlay.transform.localPosition;
         // Both performers start at x 600, the entry point ForepartAnim walks them in from.
-        Vector3 vec = new Vector3(600, vec3.y);
+        Vector3 vec = new Vector3(600, shaYuPlay.transform.localPosition.y);
         shaYuPlay.transform.localPosition = vec;
-        tr.localPosition = vec;
+        haiTunPlay.transform.localPosition = vec;
     }
 
     public override void Open()

@@ -55,16 +55,16 @@ public class OverNode : Node
 
     private void ShowBtn(bool bo)
     {
-        resetBtn.gameObject.SetActive(bo);
-        homeBtn.gameObject.SetActive(bo);
+        resetBtn.SetActive(bo);
+        homeBtn.SetActive(bo);
         // Next only appears after a pass.
-        nextBtn.gameObject.SetActive(bo && isPass);
+        nextBtn.SetActive(bo && isPass);
     }
 
     private void NextLevel()
     {
         GoogleMobileAdsMgr.Instance.BoxViewHide();
-        int next = (GameController.instance.CurLevel + 1);
+        int next = GameController.instance.CurLevel + 1;
         // Past maxLevel, a tip offers the main menu instead of loading a frame. Otherwise level 3
         // opens UtilPath.frameLv + 4.
         if (next > GameController.instance.maxLevel)

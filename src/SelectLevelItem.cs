@@ -47,7 +47,7 @@ public class SelectLevelItem : MonoBehaviour, IPointerClickHandler
         grid = panel;
         levelData = level;
 
-        levelText.text = (levelData.id).ToString();
+        levelText.text = levelData.id.ToString();
         gameObject.name = levelData.id.ToString();
         SetState();
     }

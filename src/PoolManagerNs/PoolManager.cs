@@ -21,7 +21,7 @@ namespace PoolManagerNs {
                 if (parent) {
                     go.transform.SetParent(parent);
                 }
-                poolEntity = go.AddComponent<T>() as PoolEntity;
+                poolEntity = go.AddComponent<T>();
                 poolList[name] = poolEntity;
             }
             return poolEntity as T;
@@ -34,7 +34,7 @@ namespace PoolManagerNs {
             poolList.TryGetValue(go.name, out poolEntity);
 
             if (poolEntity == null) {
-                poolEntity = (PoolEntity)go.AddComponent<T>();
+                poolEntity = go.AddComponent<T>();
                 poolList[go.name] = poolEntity;
             }
             return poolEntity as T;
