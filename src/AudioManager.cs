@@ -103,7 +103,7 @@ public class AudioManager : MonoBehaviour {
     private void SaveSet()
     {
         // Every value is written as a string, e.g. {"mute":"False","muisc":"0.5","sound":"0.5"}.
-        // ExpireSet reads the same "muisc" spelling back.
+        // LoadSet reads the same "muisc" spelling back.
         StringBuilder data = new StringBuilder("{");
         data.Append("\"mute\":\"" + _musicSource.mute.ToString());
         data.Append("\",\"muisc\":\"" + _musicSource.volume);
@@ -112,7 +112,7 @@ public class AudioManager : MonoBehaviour {
     }
 
     //读取本地音效开关设定
-    private void ExpireSet()
+    private void LoadSet()
     {
         if (System.IO.File.Exists(UtilPath.audioConfigPath))
         {
@@ -170,17 +170,17 @@ public class AudioManager : MonoBehaviour {
         }
     }
 
-    public void OnDestory()
+    public void OnDestroy()
     {
         _instance = null;
     }
 
-    /*---------------------以下为AudiioManager类内部实现部分----------------------*/
+    /*---------------------以下为AudioManager类内部实现部分----------------------*/
     // 初始化
     private void Init()
     {
         // Init reads _instance's AudioSource, so _instance must be assigned before it runs.
-        // ExpireSet comes last because it needs both sources.
+        // LoadSet comes last because it needs both sources.
         GameObject goMusic = new GameObject("BackgroundMusic");
         goMusic.transform.SetParent(transform);
 
@@ -193,16 +193,16 @@ public class AudioManager : MonoBehaviour {
 
         _soundSource = _instance.GetComponent<AudioSource>();
         _soundSource.playOnAwake = false;
-        ExpireSet();
+        LoadSet();
     }
 
     private AudioSource CreateSoundSource(AudioSoundType soundType)
     {
         // Temporary sources are named after the sound type so PlayTempSound and StopSound can find
         // them with Find.
-        GameObject goMusic = new GameObject(soundType.ToString());
-        goMusic.transform.SetParent(tempAudioParent);
-        AudioSource au = goMusic.AddComponent<AudioSource>();
+        GameObject goSound = new GameObject(soundType.ToString());
+        goSound.transform.SetParent(tempAudioParent);
+        AudioSource au = goSound.AddComponent<AudioSource>();
         au.playOnAwake = false;
         return au;
     }
@@ -226,35 +226,33 @@ public class AudioManager : MonoBehaviour {
     /// <returns></returns>  
     public AudioSource PlayTempSound(AudioSoundType soundType, float volume = 0, bool isLoop = false, bool pause = false)
     {
-        // This local shadows the field. this._soundSource is the shared source whose volume and
-        // mute are copied below.
-        AudioSource _soundSource;
+        AudioSource tempSource;
         // A child is reused only while its clip is still cached. ClearAllTempAudio removes both
         // together.
         if (sound_clipDict.ContainsKey(soundType) && tempAudioParent.Find(soundType.ToString()) != null)
         {
-            _soundSource = tempAudioParent.Find(soundType.ToString()).GetComponent<AudioSource>();
+            tempSource = tempAudioParent.Find(soundType.ToString()).GetComponent<AudioSource>();
         }
         else
         {
-            _soundSource = CreateSoundSource(soundType);
+            tempSource = CreateSoundSource(soundType);
         }
-        _soundSource.clip = GetAudioSoundByType(soundType);
-        _soundSource.loop = isLoop;
+        tempSource.clip = GetAudioSoundByType(soundType);
+        tempSource.loop = isLoop;
         // 0 means inherit the shared volume. For example, 0 with a shared volume of 0.8 plays at
         // 0.8.
-        _soundSource.volume = (volume == 0 ? this._soundSource.volume : volume);
-        _soundSource.mute = this._soundSource.mute;
+        tempSource.volume = (volume == 0 ? _soundSource.volume : volume);
+        tempSource.mute = _soundSource.mute;
         if (isLoop)
         {
-            _soundSource.Play();
+            tempSource.Play();
         }
         else
         {
             // PlayOneShot lets repeated plays of the same type overlap on one source.
-            _soundSource.PlayOneShot(GetAudioSoundByType(soundType));
+            tempSource.PlayOneShot(GetAudioSoundByType(soundType));
         }
-        return _soundSource;
+        return tempSource;
     }
 
     /// <summary>
@@ -336,20 +334,20 @@ public class AudioManager : MonoBehaviour {
     {
         // Keys are collected first because the dictionary cannot change while it is being
         // enumerated. Only types with both a cached clip and a child are removed.
-        List<AudioSoundType> removearrAy = new List<AudioSoundType>();
+        List<AudioSoundType> removeList = new List<AudioSoundType>();
         foreach (AudioSoundType key in sound_clipDict.Keys)
         {
             foreach (Transform item in tempAudioParent)
             {
                 if (item.name == key.ToString())
                 {
-                    removearrAy.Add(key);
+                    removeList.Add(key);
                     Destroy(item.gameObject);
                     break;
                 }
             }
         }
-        foreach (AudioSoundType item in removearrAy)
+        foreach (AudioSoundType item in removeList)
         {
             sound_clipDict.Remove(item);
         }

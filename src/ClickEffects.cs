@@ -3,7 +3,7 @@ using UnityEngine;
 public class ClickEffects : MonoBehaviour
 {
     public CommonAnimation anim;
-    public bool isPlaying;
+    public bool isFinished;
 
     //记录位置
     public Vector2 vector;
@@ -17,13 +17,13 @@ public class ClickEffects : MonoBehaviour
     }
     private void OnEnable()
     {
-        isPlaying = false;
+        isFinished = false;
     }
 
     void PlayEnd()
     {
-        // isPlaying set to true marks the effect as finished and free for reuse.
-        isPlaying = true;
+        // A finished effect is free for reuse.
+        isFinished = true;
         gameObject.SetActive(false);
     }
 }

@@ -11,7 +11,7 @@ public class ClickEffectsManager : Singleton<ClickEffectsManager>
     {
         // Reuses a finished effect. Otherwise it instantiates one under the canvas and adds it to
         // the pool, which only grows.
-        ClickEffects click = effectList.Find(p => p.isPlaying == true);
+        ClickEffects click = effectList.Find(p => p.isFinished == true);
         if (click == null)
         {
             GameObject obj = ResourcesManager.Instance.GetGameObject("ClickEffects");

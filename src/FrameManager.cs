@@ -99,11 +99,11 @@ public class FrameManager : MonoBehaviour {
             return null;
         }
         Frame frame = this.GetComponentInChildren<Frame>(true);
-        string fram_name = (isLevel ? "Levels/" : string.Empty) + frameName;
-        GameObject gameObject = ResourcesManager.Instance.GetGameObject("Frames/" + fram_name);
-        if (gameObject) {
-            UIUtils.AttachAndReset(gameObject, this.transform);
-            frame = gameObject.GetComponent<Frame>();
+        string framePath = (isLevel ? "Levels/" : string.Empty) + frameName;
+        GameObject go = ResourcesManager.Instance.GetGameObject("Frames/" + framePath);
+        if (go) {
+            UIUtils.AttachAndReset(go, this.transform);
+            frame = go.GetComponent<Frame>();
             frame.Init();
             if (frame as LevelFrame) {
                 GameController.instance.CurLevel = (frame as LevelFrame).GetLevel();

@@ -9,15 +9,15 @@ public class HintNode : Node
     {
         base.Open();
         //当前关卡提示
-        List<LevelHint> levels = GameController.Instance.hintList.FindAll(p => p.Level == GameController.instance.CurLevel);
+        List<LevelHint> hints = GameController.Instance.hintList.FindAll(p => p.Level == GameController.instance.CurLevel);
         // Hints are filled only when there are at least as many hintItems as hints for this level.
         // Otherwise none are shown.
-        for (int i = 0; i < levels.Count; i++)
+        for (int i = 0; i < hints.Count; i++)
         {
-            if (hintItems.Count >= levels.Count)
+            if (hintItems.Count >= hints.Count)
             {
                 hintItems[i].gameObject.SetActive(true);
-                hintItems[i].Init(levels[i]);
+                hintItems[i].Init(hints[i]);
             }
         }
     }

@@ -21,26 +21,26 @@ public class Level_1 : LevelFrame
     {
         base.Init();
         qian.onValueChange = GetQian;
-        UGUIEventListener.Get(hua).onClick = RoateHua;
+        UGUIEventListener.Get(hua).onClick = RotateHua;
         UGUIEventListener.Get(huaPing).onClick = MoveHuaPing;
     }
 
-    void RoateHua(GameObject go)
+    void RotateHua(GameObject go)
     {
         if (!isClick)
         {
             return;
         }
-        CommonAnimation Anim = GameTool.GetCom<CommonAnimation>(go);
-        Anim.angle = true;
-        Anim.time = 0.5f;
+        CommonAnimation anim = GameTool.GetCom<CommonAnimation>(go);
+        anim.angle = true;
+        anim.time = 0.5f;
         // Keyframes are added only once, because the component is reused on every click.
-        if (Anim.angleList.Count < 1)
+        if (anim.angleList.Count < 1)
         {
-            Anim.angleList.Add(Vector3.zero);
-            Anim.angleList.Add(new Vector3(0, 0, -60));
+            anim.angleList.Add(Vector3.zero);
+            anim.angleList.Add(new Vector3(0, 0, -60));
         }
-        Anim.angleEndAction = () =>
+        anim.angleEndAction = () =>
         {
             isClick = false;
             SetTimeout.add(2f, () =>
@@ -49,20 +49,20 @@ public class Level_1 : LevelFrame
                 isClick = true;
             });
         };
-        Anim.Play();
+        anim.Play();
     }
 
     void MoveHuaPing(GameObject go)
     {
         // The vase can move only once; its handler is removed before the animation starts.
         UGUIEventListener.Get(huaPing).onClick = null;
-        CommonAnimation Anim = GameTool.GetCom<CommonAnimation>(go);
-        Anim.point = true;
-        Anim.time = 0.3f;
+        CommonAnimation anim = GameTool.GetCom<CommonAnimation>(go);
+        anim.point = true;
+        anim.time = 0.3f;
         // Slides 30 units to the right of where it is now.
-        Anim.pointList.Add(go.transform.localPosition);
-        Anim.pointList.Add(new Vector3(go.transform.localPosition.x + 30, go.transform.localPosition.y, 0));
-        Anim.Play();
+        anim.pointList.Add(go.transform.localPosition);
+        anim.pointList.Add(new Vector3(go.transform.localPosition.x + 30, go.transform.localPosition.y, 0));
+        anim.Play();
     }
 
     void GetQian(bool isOn)

@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class Level_15Play : MonoBehaviour
 {
-    private Level_15 level_;
+    private Level_15 _level;
     private Animator anim;
     public void Init(Level_15 level)
     {
-        level_ = level;
+        _level = level;
         anim = GetComponent<Animator>();
     }
 
@@ -17,6 +17,6 @@ public class Level_15Play : MonoBehaviour
     {
         // Cleared first so the Animator does not replay the jump during the exit walk.
         anim.SetBool("jump", false);
-        level_.AnimEvent(this);
+        _level.AnimEvent(this);
     }
 }

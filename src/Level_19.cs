@@ -107,7 +107,7 @@ public class Level_19 : LevelFrame {
             gongJianName = gongJianBtn.name;
         };
         UGUIEventListener.Get(coffinLid).onClick = (GameObject go) => {
-            ClikCoffin();
+            ClickCoffin();
         };
     }
 
@@ -115,7 +115,7 @@ public class Level_19 : LevelFrame {
     /// Opening the coffin before a crack exists is the losing branch; with a crack it either hands
     /// back the spade or reveals the chain.
     /// </summary>
-    private void ClikCoffin() {
+    private void ClickCoffin() {
         if (crack.activeSelf) {
             // While the arrow shows, the spade is still stuck in the lid: pulling it swaps the
             // "d19-gong" placeholder back for the usable spade.
