@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The menus, the bar and the popups (jobs 1 to 14 and 48), then the rules they rest on.
+/// The menus, the bar and the popups, then the rules they rest on.
 /// </summary>
 public class ScreenTests : PlayTests
 {
